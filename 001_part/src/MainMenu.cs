@@ -237,6 +237,10 @@ public class MainMenu : MonoBehaviour
                 // This flag drives the "Loading..." label drawn at the end of OnGUI.
                 isLoading = true;
                 StartCoroutine(showLoadingLevels());
+                // The city plays the highest unlocked mission: ULL counts from 1, and 10 is the last mission.
+                if (PlayerPrefs.GetInt("ULL") < 1)
+                    PlayerPrefs.SetInt("ULL", 1);
+                PlayerPrefs.SetInt("MissionSelect", Mathf.Min(PlayerPrefs.GetInt("ULL"), 10));
                 Application.LoadLevel("city");
             }
 
