@@ -340,9 +340,9 @@ public class GameController : MonoBehaviour {
 					PlayerPrefs.SetInt("Next",1);
 					
 					Application.LoadLevel (0);
-					// These writes still run after LoadLevel returns. Here TotalScore is replaced
-					// by this mission's score, while the game-over buttons add to it.
-					PlayerPrefs.SetInt("TotalScore",Score);
+					// These writes still run after LoadLevel returns. The score is added to
+					// TotalScore, as the game-over buttons do.
+					PlayerPrefs.SetInt("TotalScore",(PlayerPrefs.GetInt("TotalScore")+Score));
 					PlayerPrefs.Save();
 				}
 
