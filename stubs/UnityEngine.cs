@@ -58,10 +58,6 @@ namespace UnityEngine {
         internal bool awoken, started;
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-
-        public T GetComponent<T>() where T : Component {
-            return gameObject.GetComponent<T>();
-        }
     }
 
     public class Transform : Component {
@@ -261,7 +257,7 @@ namespace UnityEngine {
         }
     }
 
-    public enum AndroidActivityIndicatorStyle { DontShow, Large, InversedLarge, Small, InversedSmall }
+    public enum AndroidActivityIndicatorStyle { Large }
 
     public static class Handheld {
         public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) {
