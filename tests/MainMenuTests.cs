@@ -53,14 +53,17 @@ public class MainMenuTests
     [Fact]
     public void CityMapLoadsTheCityAndTheLockedMapOnlyClicks()
     {
-        var frames = Start.Run(Start.Map + "click 800 350\nclick 500 350\nwait 0.04\n");
+        var frames = Start.Run(Start.Map + "click 800 350\nclick 500 350\nwait 2.9\nwait 0.1\nwait 0.04\n");
         Assert.Contains("play clip Click", frames[3]);
         Assert.Contains("texture mapTittle", frames[3]);
         Assert.DoesNotContain("Loading...", frames[3]);
         Assert.Contains("label \"Loading...\" at 998.4,612 256x93.6 size 40", frames[4]);
         Assert.Contains("activity indicator started", frames[4]);
-        Assert.Contains("-- frame, level 1", frames[5]);
-        Assert.Contains("Shoot the Man in Black Coat", frames[5]);
+        Assert.Contains("label \"Loading...\"", frames[5]);
+        Assert.DoesNotContain("activity indicator stopped", frames[5]);
+        Assert.Contains("activity indicator stopped", frames[6]);
+        Assert.Contains("-- frame, level 1", frames[7]);
+        Assert.Contains("Shoot the Man in Black Coat", frames[7]);
     }
 
     [Fact]
@@ -103,6 +106,6 @@ public class MainMenuTests
         Start.Run("click 100 620\n", folder);
         var frames = Start.Run(Start.City + "wait 0.04\n", folder);
         Assert.Contains("AudioListener paused: False", frames[0]);
-        Assert.Contains("AudioListener paused: True", frames[4]);
+        Assert.Contains("AudioListener paused: True", frames[5]);
     }
 }

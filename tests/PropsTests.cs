@@ -17,6 +17,6 @@ public class PropsTests
     [Fact]
     public void PlantIdleAnimatorSetsTheIdleSpeed()
     {
-        Assert.Contains("object Plant rotation (0, 0, 0) idle speed 1.01", Start.Run(Start.City + "wait 0.04\n")[4]);
+        Assert.Contains("object Plant rotation (0, 0, 0) idle speed 1.01", Start.Run(Start.City + "wait 0.04\n")[5]);
     }
 }

@@ -10,9 +10,9 @@ using System.Text.RegularExpressions;
 /// </summary>
 static class Start
 {
-    // Menu: Play, then the gun selection's Play, then the city map; the next frame is the city.
+    // Menu: Play, then the gun selection's Play, then the city map, loading for 3 s; the next frame is the city.
     public const string Map = "click 300 400\nclick 1000 620\n";
-    public const string City = Map + "click 500 350\n";
+    public const string City = Map + "click 500 350\nwait 3\n";
     // City's first frame: tap the objective.
     public const string Mission = City + "click 600 300\n";
 

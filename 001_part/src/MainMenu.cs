@@ -241,7 +241,6 @@ public class MainMenu : MonoBehaviour
                 if (PlayerPrefs.GetInt("ULL") < 1)
                     PlayerPrefs.SetInt("ULL", 1);
                 PlayerPrefs.SetInt("MissionSelect", Mathf.Min(PlayerPrefs.GetInt("ULL"), 10));
-                Application.LoadLevel("city");
             }
 
             if (GUI.Button(new Rect(Screen.width*0.55f, Screen.height*0.4f, Screen.width*0.25f, Screen.height*0.2f), map2_lock, guiSkin.customStyles[0]))
@@ -278,6 +277,7 @@ public class MainMenu : MonoBehaviour
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
         yield return new WaitForSeconds(3);
+        Application.LoadLevel("city");
         Handheld.StopActivityIndicator();
     }
 
