@@ -105,7 +105,7 @@ public class MainMenuTests
 
         Start.Run("click 100 620\n", folder);
         var frames = Start.Run(Start.City + "wait 0.04\n", folder);
-        Assert.Contains("AudioListener paused: False", frames[0]);
+        Assert.Contains("AudioListener paused: True", frames[0]);
         Assert.Contains("AudioListener paused: True", frames[5]);
     }
 }

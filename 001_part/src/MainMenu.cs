@@ -69,7 +69,10 @@ public class MainMenu : MonoBehaviour
         else if(PlayerPrefs.GetString("Sound") == "enabled")
             muted = false;
         else if(PlayerPrefs.GetString("Sound") == "muted")
+        {
             muted = true;
+            AudioListener.pause = true;
+        }
 
         // Responsive calculations - The important part
         guiSkin.customStyles[0].fontSize = Mathf.Min(Screen.width, Screen.height)/30;
