@@ -164,6 +164,14 @@ namespace UnityEngine {
         public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
     }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The event OnGUI handles: here OnGUI runs once a frame, as its repaint.</summary>
+    public class Event {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
     public class GUISkin : Object {
         public GUIStyle[] customStyles = new GUIStyle[0];
     }

@@ -259,7 +259,8 @@ public class GameController : MonoBehaviour {
 
 			// The tap hint blinks on whole seconds: it is drawn from 0 to 1 s, hidden from 1 to 2
 			// s, and so on.
-			Taptimmer+=Time.deltaTime;
+			if(Event.current.type == EventType.Repaint)
+				Taptimmer+=Time.deltaTime;
 			timmerInt=(int)Taptimmer;
 
 			if(timmerInt%2==0){
