@@ -77,11 +77,10 @@ public class AdsManager : MonoBehaviour {
 	/// </summary>
 	private void RequestInterstitial()
 	{		
-		string adUnitId = androidInterstitialID;		
 		// Create an interstitial.
-		interstitial = new InterstitialAd (adUnitId);
-		interstitial.OnAdLoaded +=	new EventHandler<EventArgs>(HandleOnAdLoaded);
-		interstitial.OnAdFailedToLoad +=new EventHandler<AdFailedToLoadEventArgs>(HandleOnAdFailedToLoad);
+		interstitial = new InterstitialAd (androidInterstitialID);
+		interstitial.OnAdLoaded += HandleOnAdLoaded;
+		interstitial.OnAdFailedToLoad += HandleOnAdFailedToLoad;
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the interstitial with the request.
@@ -100,14 +99,12 @@ public class AdsManager : MonoBehaviour {
 
 			if(!Application.isEditor)
 			{
-				string adUnitId = androidBannerID;
-				
 				// Create a smart banner at the chosen position.
 				AdPosition pos=AdPosition.Top;
 				if(Instance.bannerPosition==BannerPosition.BOTTOM)
 					pos=AdPosition.Bottom;
 				
-				bannerView = new BannerView (adUnitId, AdSize.SmartBanner, pos);
+				bannerView = new BannerView (androidBannerID, AdSize.SmartBanner, pos);
 				
 				AdRequest request = new AdRequest.Builder().Build ();
 				
@@ -211,11 +208,8 @@ public class AdsManager : MonoBehaviour {
             interstitial.Show ();
         }
         
-        string adUnitId ;
-        adUnitId=Instance.androidInterstitialID;
-
         // Create an interstitial.
-        interstitial = new InterstitialAd (adUnitId);
+        interstitial = new InterstitialAd (Instance.androidInterstitialID);
         
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
