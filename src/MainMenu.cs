@@ -194,7 +194,7 @@ public class MainMenu : MonoBehaviour
             // The details panel follows whichever gun model is active.
             if(Sniper.gameObject.active)
                 GUI.DrawTexture(new Rect(Screen.width*0.05f, Screen.height*0.72f, Screen.width*0.4f, Screen.height*0.25f), SniperDetails);
-            else if(AK47.gameObject.gameObject.active)
+            else if(AK47.gameObject.active)
                     GUI.DrawTexture(new Rect(Screen.width*0.05f, Screen.height*0.72f, Screen.width*0.4f, Screen.height*0.25f), Ak47Details);
 
             // This back button only changes the screen. The active gun model is left as it is.
